@@ -8,10 +8,7 @@ public class fps : MonoBehaviour
     float timeleft; //ile czasu zostało
     public Text guiText; //tekst na ekranie
     float max = 0; //maksymalny FPS
-    /// <summary>
-    /// If every reading stays above 200, min remains 200.
-    /// </summary>
-    float min = 200; //minimalny FPS, zaczyna od wysokiej wartości, żeby pierwszy pomiar ją obniżył
+    float min = float.MaxValue; //minimalny FPS, zaczyna od wysokiej wartości, żeby pierwszy pomiar ją obniżył
     float av; //wartość środka uśrednienia
     float score; //punktacja
     public float updateInterval = 0.5F;
