@@ -30,7 +30,7 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
 
     void poziom(string nazwa) //buduje obiekty wczytanego poziomu
     {
-        bohater = null;
+        bohater = null; w_dymku = false; //nowy poziom, bohater poza dymkiem
         if (nazwa == "menu" || nazwa == "end")
         {
             new GameObject("gra").AddComponent<gra>(); //logika menu i ekranu końcowego
