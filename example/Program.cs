@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class Program //start gry: robi to, co Unity, buduje poziomy i podaje klatki z klawiszami gracza
 {
     public GameObject kamera, bohater, dymek, specjalny, licznik; //obiekty poziomu "gra"
-    bool ziemia = true, w_dymku; //bohater na ziemi, bohater w wyzwalaczu dymka
+    bool ziemia = true, w_dymku, do_dymku; //bohater na ziemi, w wyzwalaczu dymka, idzie do niego
     float vy; //prędkość pionowa bohatera
 
     public static void Main()
@@ -30,7 +30,7 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
 
     void poziom(string nazwa) //buduje obiekty wczytanego poziomu
     {
-        bohater = null; w_dymku = false; //nowy poziom, bohater poza dymkiem
+        bohater = null; w_dymku = do_dymku = false; //nowy poziom, bohater poza dymkiem
         if (nazwa == "menu" || nazwa == "end")
         {
             new GameObject("gra").AddComponent<gra>(); //logika menu i ekranu końcowego
@@ -77,7 +77,6 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
 
     public string linia(string l) //jedna klatka z wejściem gracza, zwraca widok
     {
-        bool wejscie = false, wyjscie = false; //ruch do wyzwalacza dymka i z niego
         float czekaj = 0; //sekundy klatek bez wejścia
         var klik = new List<string>(); //naciśnięte przyciski
         foreach (var s in l.Split(' ', StringSplitOptions.RemoveEmptyEntries))
@@ -92,8 +91,8 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
                     case "ground": ziemia = x() != 0; break;
                     case "vy": vy = x(); break;
                     case "state": bohater.GetComponent<Animator>().state = c[1]; break;
-                    case "enter": wejscie = true; break;
-                    case "exit": wyjscie = true; break;
+                    case "enter": do_dymku = true; break;
+                    case "exit": do_dymku = false; break;
                     case "dt": Time.deltaTime = x(); break;
                     case "wait": czekaj = x(); break;
                     case "click": klik.Add(c[1]); break;
@@ -108,12 +107,12 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
                 Console.WriteLine("nieznane słowo: " + s);
             }
         }
-        klatka(() => fizyka(wejscie, wyjscie), () => przyciski(klik));
-        for (int i = (int)MathF.Round(czekaj / Time.deltaTime); i > 0; i--) klatka(null, null);
+        klatka(() => przyciski(klik));
+        for (int i = (int)MathF.Round(czekaj / Time.deltaTime); i > 0; i--) klatka(null);
         return widok();
     }
 
-    void klatka(Action fizyka, Action przyciski) //klatka silnika z kontrolerem bohatera
+    void klatka(Action przyciski) //klatka silnika z kontrolerem bohatera
     {
         if (bohater != null)
         {
@@ -124,14 +123,14 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
         Engine.Frame(fizyka, przyciski);
     }
 
-    void fizyka(bool wejscie, bool wyjscie) //wiadomości wyzwalacza dymka dla bohatera
+    void fizyka() //krok fizyki: wiadomości wyzwalacza dymka dla bohatera
     {
         if (bohater == null) return;
         var kolizja = dymek.GetComponent<Collider>();
-        if (wejscie && !w_dymku) bohater.SendMessage("OnTriggerEnter", kolizja);
-        else if (wyjscie && w_dymku) bohater.SendMessage("OnTriggerExit", kolizja);
+        if (do_dymku && !w_dymku) bohater.SendMessage("OnTriggerEnter", kolizja);
+        else if (!do_dymku && w_dymku) bohater.SendMessage("OnTriggerExit", kolizja);
         else if (w_dymku) bohater.SendMessage("OnTriggerStay", kolizja);
-        w_dymku = wejscie || w_dymku && !wyjscie;
+        w_dymku = do_dymku;
     }
 
     void przyciski(List<string> klik) //przyciski poziomu wywołują publiczne metody gra

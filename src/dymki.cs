@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class dymki : MonoBehaviour
 {
+    bool e; //E naciśnięte od ostatniego kroku fizyki
 
     void Start ()
     {
@@ -10,7 +11,7 @@ public class dymki : MonoBehaviour
 	
 	void Update ()
     {
-		
+		if (Input.GetKeyDown(KeyCode.E)) e = true; //zapamiętaj naciśnięcie do kroku fizyki
 	}
     /// <summary>
     /// Matches only objects named exactly "dymek". GetComponentInChildren also searches the object
@@ -21,15 +22,17 @@ public class dymki : MonoBehaviour
         if(kolizja.gameObject.name == "dymek") //kiedy jest znacznik dymka
         {
             kolizja.GetComponentInChildren<SpriteRenderer>().enabled = true; //włącz dymka/dymki
+            e = false; //E sprzed wejścia nie liczy się
         }
         
     }
     void OnTriggerStay(Collider kolizja)
     {
         // info is consumed by INFORMACJE on its next Update, one text per set.
-        if(kolizja.gameObject.name == "dymek" && Input.GetKeyDown(KeyCode.E)) //kiedy naciśnięto E
+        if(kolizja.gameObject.name == "dymek" && e) //kiedy naciśnięto E
         {
             kolizja.GetComponentInChildren<INFORMACJE>().info = true; //pokaż kolejny tekst, służy do tego zmienna info
+            e = false; //naciśnięcie zużyte
         }
     }
     void OnTriggerExit (Collider kolizja)

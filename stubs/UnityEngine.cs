@@ -103,7 +103,7 @@ namespace UnityEngine
     }
 
     public static class Mathf { public static float Abs(float f) => Math.Abs(f); }
-    public static class Time { public static float deltaTime = 1 / 60f, timeScale = 1; }
+    public static class Time { public static float deltaTime = 1 / 60f, timeScale = 1, fixedDeltaTime = 0.02f; }
 
     public record struct Color(float r, float g, float b)
     {
@@ -141,21 +141,21 @@ namespace UnityEngine
     {
         public static List<GameObject> objects = new();
         internal static List<(MonoBehaviour target, string method, float time)> invokes = new();
-        internal static float time;
+        internal static float time, fixedTime;
         public static Action<string> sceneLoader; // builds a level's objects, as its scene file would
 
         public static void Reset()
         {
             objects.Clear(); invokes.Clear(); Input.keys.Clear(); Input.axes.Clear();
-            time = 0; Time.deltaTime = 1 / 60f; Social.Active = null;
+            time = fixedTime = 0; Time.deltaTime = 1 / 60f; Social.Active = null;
         }
 
-        // One frame: Start where not yet run, physics (trigger messages), Update, due Invokes, buttons, then a level load.
+        // One frame: Start where not yet run, the physics steps due by its end (trigger messages), Update, due Invokes, buttons, then a level load.
         public static void Frame(Action physics, Action buttons)
         {
             var all = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var m in all.Where(m => !m.started)) { m.started = true; Call(m, "Start"); }
-            physics?.Invoke();
+            for (; fixedTime + Time.fixedDeltaTime <= time + Time.deltaTime; fixedTime += Time.fixedDeltaTime) physics?.Invoke();
             foreach (var m in all) Call(m, "Update");
             time += Time.deltaTime;
             foreach (var i in invokes.Where(i => i.time <= time).ToList())

@@ -40,9 +40,9 @@ public class testy
         Assert.True(p.dymek.GetComponentInChildren<MeshRenderer>().enabled);
         Assert.Equal(chmurka.tekst1, napis.text);
         Assert.Equal(new Vector3(-3, 0, -15).normalized, chmurka.transform.forward); // w stronę kamery
-        graj("E");
+        graj("E", ""); // E czeka na krok fizyki
         Assert.Equal((chmurka.teksty[0], 0.08f), (napis.text, napis.characterSize));
-        graj("E", "E");
+        graj("E", "", "E", "");
         Assert.Equal(chmurka.teksty[0], napis.text);
         graj("exit");
         Assert.False(chmurka.GetComponent<SpriteRenderer>().enabled);
@@ -53,7 +53,7 @@ public class testy
     [Fact]
     public void E_poza_dymkiem_nic_nie_zmienia()
     {
-        graj("click=zmien_poziom:gra", "", "E");
+        graj("click=zmien_poziom:gra", "", "E", "enter", "");
         Assert.Equal((chmurka.tekst1, 1f), (napis.text, napis.characterSize));
     }
 
