@@ -152,7 +152,7 @@ public class Program //start gry: robi to, co Unity, buduje poziomy i podaje kla
         var an = bohater.GetComponent<Animator>();
         var napis = dymek.GetComponentInChildren<TextMesh>();
         var t = licznik.GetComponent<Text>();
-        var kolor = t.material.color == Color.red ? "red" : t.material.color == Color.yellow ? "yellow" : t.material.color == Color.green ? "green" : "-";
+        var kolor = t.color == Color.red ? "red" : t.color == Color.yellow ? "yellow" : t.color == Color.green ? "green" : "-";
         w += $" | dymek: {dymek.GetComponentInChildren<SpriteRenderer>().enabled}, napis: {dymek.GetComponentInChildren<MeshRenderer>().enabled} \"{napis.text}\" {napis.characterSize}"
             + $" | specjalny: {specjalny.GetComponent<SpriteRenderer>().enabled}"
             + $" | miecz: {(bohater.GetComponent<animacje>().miecz_atak.GetComponent<Renderer>().enabled ? "atak" : "idle")}"

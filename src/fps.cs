@@ -56,15 +56,15 @@ public class fps : MonoBehaviour
             guiText.text = format;
             if (fps < 10) //kiedy FPS spada poniżej 10
             {
-                guiText.material.color = Color.red; //wypisz w kolorze czerwonym
+                guiText.color = Color.red; //wypisz w kolorze czerwonym
             }
             else if (fps < 30) //kiedy FPS spada poniżej 30
             {
-                guiText.material.color = Color.yellow; //wypisz w kolorze żółtym
+                guiText.color = Color.yellow; //wypisz w kolorze żółtym
             }
             else //dla wartości stabilnych
             {
-                guiText.material.color = Color.green; //wypisz w kolorze zielonym
+                guiText.color = Color.green; //wypisz w kolorze zielonym
             }
             timeleft = updateInterval; //uaktualnij czas zliczania
             accum = 0f;

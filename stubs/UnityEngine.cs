@@ -195,5 +195,11 @@ namespace UnityEngine.SocialPlatforms
 
 namespace UnityEngine.UI
 {
-    public class Text : Component { public string text; public Material material = new(); }
+    public class Text : Component
+    {
+        public static Material defaultGraphicMaterial = new(); // shared by every Text without its own
+        public string text;
+        public Color color;
+        public Material material => defaultGraphicMaterial;
+    }
 }

@@ -96,7 +96,7 @@ public class testy
     public void fps_pokazuje_pomiar_i_po_62_sekundach_konczy_gre()
     {
         graj("click=zmien_poziom:gra", "wait=0.5");
-        Assert.Equal(("60.00 FPS", Color.green), (licznik.text, licznik.material.color));
+        Assert.Equal(("60.00 FPS", Color.green, default(Color)), (licznik.text, licznik.color, licznik.material.color)); // wspólny materiał bez zmian
         graj("wait=62");
         Assert.Equal("end", Application.loadedLevelName);
         Assert.Equal(new[] { 60f, 60f, 60f, 120000f }, new[] { "min", "max", "av", "score" }.Select(k => MathF.Round(PlayerPrefs.GetFloat(k))));
@@ -106,9 +106,9 @@ public class testy
     public void fps_kolory_ponizej_10_i_30()
     {
         graj("click=zmien_poziom:gra", "dt=0.2 wait=0.5");
-        Assert.Equal(("5.00 FPS", Color.red), (licznik.text, licznik.material.color));
+        Assert.Equal(("5.00 FPS", Color.red), (licznik.text, licznik.color));
         graj("dt=0.05 wait=0.5");
-        Assert.Equal(Color.yellow, licznik.material.color);
+        Assert.Equal(Color.yellow, licznik.color);
     }
 
     [Fact]
