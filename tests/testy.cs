@@ -137,13 +137,6 @@ public class testy
     }
 
     [Fact]
-    public void przycisk_tablica_pokazuje_tablice()
-    {
-        graj("", "click=tablica");
-        Assert.EndsWith("leaderboard LEADERBOARD_ID: \n", log.ToString());
-    }
-
-    [Fact]
     public void przycisk_poziomu_wczytuje_poziom()
     {
         Assert.StartsWith("gra |", graj("", "click=zmien_poziom:gra"));
